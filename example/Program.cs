@@ -32,7 +32,7 @@ namespace GameServer.Pack.Example
             var response = Write(new ResponsePack { MsgId = request.MsgId, ActionId = request.ActionId, ErrorCode = 0 });
             var result = Write(new RspLoginPack { UserId = 42, SessionId = "session-42" });
 
-            // Client: checks ErrorCode first, then carries UserId and SessionId in the next request.
+            // Client: reads ErrorCode, UserId and SessionId, and carries the last two in the next request.
             var answer = Read<ResponsePack>(response);
             var session = Read<RspLoginPack>(result);
             Console.WriteLine($"client read ErrorCode={answer.ErrorCode} UserId={session.UserId} SessionId={session.SessionId}");
