@@ -57,8 +57,7 @@ namespace GameServer.Pack
         [ProtoMember(13)]
         public int _LimitGiftGetCounts { get; set; }
         /// <summary>
-        /// Numbers from 51 up are reserved for lists, leaving the single-digit range for scalar
-        /// fields.
+        /// Numbers from 51 up are reserved for lists, leaving 1 to 50 for scalar fields.
         /// </summary>
         [ProtoMember(51)]
         public List<ushort> _OwnItemIDList { get; set; }
